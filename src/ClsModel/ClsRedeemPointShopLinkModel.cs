@@ -1,0 +1,8 @@
+namespace ClsModel
+{
+    public class ClsRedeemPointShopLinkModel
+    {
+        public int RedeemID { get; set; }
+        public int ShopID { get; set; }
+    }
+}
